@@ -1,0 +1,7 @@
+namespace Brarovo.Data
+{
+    public class CashRegister
+    {
+        public int Number { get; set; }
+    }
+}

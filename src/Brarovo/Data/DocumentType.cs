@@ -1,0 +1,8 @@
+namespace Brarovo.Data
+{
+    public enum DocumentType
+    {
+        INCOMING_INVOICE,
+        OUTGOING_INVOICE
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brarovo.Data
+{
+    public class PaymentType
+    {
+        public string NameLocal { get; set; }
+    }
+}

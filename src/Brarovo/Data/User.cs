@@ -1,0 +1,7 @@
+namespace Brarovo.Data
+{
+    public class User
+    {
+        public string NameLocal { get; set; }
+    }
+}
