@@ -15,7 +15,7 @@ namespace Brarovo.Data
         public List<Session> Sessions { get; set; }
 
         /// <summary>
-        /// Пользователи смены; may be null.
+        /// Users of the shift; may be null.
         /// </summary>
         public List<User> Users { get; set; }
 
