@@ -97,9 +97,9 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 
 		private static void AddEmptyItemIfNeeded(List<PetroleumSessionReportSalesItem> petroleumSessionReportSalesItems, string product, string paymentType, string measureUnit)
 		{
-			// Existence is checked by product and payment method only, so a fuel with a litres row
-			// gets no extra money row and the reverse.
-			if (!petroleumSessionReportSalesItems.Any(i => i.PetrolName == product && i.PaymentType == paymentType))
+			// Existence is checked by product, payment method and measure unit, so a fuel's zero
+			// litres row does not stand in for its zero money row.
+			if (!petroleumSessionReportSalesItems.Any(i => i.PetrolName == product && i.PaymentType == paymentType && i.MeasureUnit == measureUnit))
 			{
 				petroleumSessionReportSalesItems.Add(new PetroleumSessionReportSalesItem(paymentType, measureUnit, product, 0));
 			}

@@ -62,12 +62,13 @@ namespace Brarovo.UI.PrintTemplates.Tests
 
             var sales = Rows<PetroleumSessionReportSalesItem>(report, "bindingSourceSales").Select(s => $"{s.PaymentType}|{s.MeasureUnit}|{s.PetrolName}|{s.Amount}").ToList();
             Assert.Equal(new[] { "Наличные|Литры|АИ-92|20", "Наличные|Сумма|АИ-92|1000", "Банковская карта|Литры|ДТ|10", "Банковская карта|Сумма|ДТ|600",
-                                 "Наличные|Литры|ДТ|0", "Наличные|Сумма|Товары|0", "Банковская карта|Литры|АИ-92|0", "Банковская карта|Сумма|Товары|0", "Итого|Сумма|Товары|0" },
-                         sales.Take(9));
+                                 "Наличные|Литры|ДТ|0", "Наличные|Сумма|ДТ|0", "Наличные|Сумма|Товары|0",
+                                 "Банковская карта|Литры|АИ-92|0", "Банковская карта|Сумма|АИ-92|0", "Банковская карта|Сумма|Товары|0", "Итого|Сумма|Товары|0" },
+                         sales.Take(11));
             Assert.Equal(new[] { "Наличные|Сумма|Итого топливо|1000", "Банковская карта|Сумма|Итого топливо|600", "Наличные|Литры|Итого топливо|20", "Банковская карта|Литры|Итого топливо|10",
                                  "Наличные|Сумма|Товары|150", "Наличные|Сумма|Итого по виду оплаты|1150", "Банковская карта|Сумма|Итого по виду оплаты|600",
                                  "Итого|Литры|АИ-92|20", "Итого|Литры|ДТ|10", "Итого|Сумма|АИ-92|1000", "Итого|Сумма|Итого топливо|1600", "Итого|Сумма|Итого по виду оплаты|1750", "Итого|Сумма|ДТ|600", "Итого|Сумма|Товары|150" },
-                         sales.Skip(9));
+                         sales.Skip(11));
 
             // The diesel invoices find their tank among the stored ones: the report lists tank 1 only.
             Assert.Equal(new[] { "+|1|ПН-1|АИ-92|500.00|498.00|370", "+|2|ПН-2|ДТ|200.00||", "-|2|РН-1|ДТ|100.00|100.00|" },
@@ -107,6 +108,24 @@ namespace Brarovo.UI.PrintTemplates.Tests
                                  "Литры|Без скидки|10|1", "Сумма|Без скидки|500|1", "Литры|Итого по скидкам|10|3", "Сумма|Итого по скидкам|475|3", "Сумма|Итого по скидкам|25|3",
                                  "Литры|Итого|20|4", "Сумма|Итого|975|4" },
                          discounts.Where(d => d.ColumnName == "АИ-92  50.00").Select(d => $"{d.ColumnDiscriprion}|{d.Discount}|{d.Amount}|{d.DiscountOrder}"));
+        }
+
+        [Fact]
+        public void ByWeightReport_TankWithoutPumpsAndGradeAtTwoPrices_GetTheirOwnRows()
+        {
+            shift.CurrentReport.ChannelsFindings.RemoveAll(f => f.FuellingPointNumber == 3);
+            shift.DiscountInfo.Add(new PetroleumSessionReportDiscountInfo { Petrol = shift.DiscountInfo[2].Petrol, PetrolPrice = 55, DiscountName = "Карта лояльности", Amount = 2, SumAfterDiscount = 100, DiscountSum = 10 });
+            var report = GetReport(true);
+
+            var tankRow = Rows<SessionReportWeightVesselPointItem>(report, "bindingSourceRemains").Single(r => r.VesselNumber == 2);
+            Assert.Null(tankRow.FuellingPointFinalCounter);
+            Assert.Equal(tankRow.WeightIncome, tankRow.WeightEndCalculatedBySessionOrByPeriod);
+
+            var discounts = Rows<SessionReportDiscountInfo>(report, "bindingSourceDiscount");
+            Assert.Equal(new[] { "Литры|Итого по скидкам|10", "Сумма|Итого по скидкам|475", "Сумма|Итого по скидкам|25", "Литры|Итого|20", "Сумма|Итого|975" },
+                         discounts.Where(d => d.ColumnName == "АИ-92  50.00" && d.DiscountOrder.CompareTo("3") >= 0).Select(d => $"{d.ColumnDiscriprion}|{d.Discount}|{d.Amount}"));
+            Assert.Equal(new[] { "Литры|Итого по скидкам|2", "Сумма|Итого по скидкам|100", "Сумма|Итого по скидкам|10", "Литры|Итого|2", "Сумма|Итого|100" },
+                         discounts.Where(d => d.ColumnName == "АИ-92  55.00" && d.DiscountOrder.CompareTo("3") >= 0).Select(d => $"{d.ColumnDiscriprion}|{d.Discount}|{d.Amount}"));
         }
 
         [Fact]

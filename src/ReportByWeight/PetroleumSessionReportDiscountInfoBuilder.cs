@@ -61,13 +61,12 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
                 AddPetrolDiscount(discountInfo);
             }
 
-            // Grouping is by the Petrol value. Rows of the same grade at different prices fall
-            // into one group.
-            var petrolDiscountInfoGroups = petrolDiscountInfoWithdiscount.GroupBy(i => i.Petrol);
+            // Grouping is by grade and price, so each grade-and-price column gets its own totals.
+            var petrolDiscountInfoGroups = petrolDiscountInfoWithdiscount.GroupBy(i => new { i.Petrol, i.PetrolPrice });
             foreach (var petrolDiscountInfoGroup in petrolDiscountInfoGroups)
             {
-                // The column label comes from the first row of the group, so its price is the one
-                // shown for the whole group.
+                // Every row of the group has the same grade and price, so the first gives the
+                // column label.
                 var columnName = GetColumnDiscountName(petrolDiscountInfoGroup.First());
 
                 AddPetrolDiscount(DiscountItemType.DiscountTotal,
@@ -79,7 +78,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
                                 DiscountOrderDiscountTotat);
             }
 
-            var petrolSInfoGroups = petrolDiscountInfo.GroupBy(i => i.Petrol);
+            var petrolSInfoGroups = petrolDiscountInfo.GroupBy(i => new { i.Petrol, i.PetrolPrice });
             foreach (var petrolDiscountInfoGroup in petrolSInfoGroups)
             {
                 var columnName = GetColumnDiscountName(petrolDiscountInfoGroup.First());

@@ -164,8 +164,11 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
       var reportWeightData = CalculateVesselWeightResult(report);
       var vesselItems = new List<SessionReportWeightVesselPointItem>();
       foreach (var vesselItem in reportWeightData.Vessels) {
-        // The indexer throws if a tank has no fuelling-point findings at all.
-        var list = reportWeightData.Points[vesselItem.VesselId];
+        // A tank with no fuelling-point findings still gets one row, with no point readings.
+        List<SessionReportWeightFuelingPointlInfo> list;
+        if (!reportWeightData.Points.TryGetValue(vesselItem.VesselId, out list)) {
+          list = new List<SessionReportWeightFuelingPointlInfo> { new SessionReportWeightFuelingPointlInfo { VesselId = vesselItem.VesselId } };
+        }
         // The first half of a tank's rows shows the by-session figures and the rest the by-period
         // ones; with 5 rows, rows 0–1 are by session and 2–4 by period.
         var listCount = list.Count / 2;
