@@ -25,10 +25,10 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 			{
 				return petroleumSessionReportSalesItems;
 			}
-			var allItemsSummarySales = new Dictionary<string, decimal>();
-			var nonPetrolItemsLitersSales = new Dictionary<string, decimal>();
-			var petrolAmountByLiters = new Dictionary<string, decimal>();
 			var nonPetrolItemsSummarySales = new Dictionary<string, decimal>();
+			var petrolAmountBySum = new Dictionary<string, decimal>();
+			var petrolAmountByLiters = new Dictionary<string, decimal>();
+			var allItemsSummarySales = new Dictionary<string, decimal>();
 			var summaryByPetrolTypeByLiters = new Dictionary<string, decimal>();
 			var summaryByPetrolTypeBySum = new Dictionary<string, decimal>();
 			foreach (var sale in report.Sales)
@@ -44,9 +44,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 					AddSaleToSummaryByPetrolType(summaryByPetrolTypeByLiters, sale.Petrol.NameLocal, sale.PetrolAmount.GetValueOrFakeDefault());
 					item = new PetroleumSessionReportSalesItem(paymentTypeStr, Resources.PetroleumSessionReportSumm, sale.Petrol.NameLocal, sale.Price.GetValueOrFakeDefault());
 					petroleumSessionReportSalesItems.Add(item);
-					// Despite its name, this dictionary collects fuel money per payment method and
-					// becomes the fuel money summary row.
-					AddSaleToSummary(paymentTypeStr, nonPetrolItemsLitersSales, sale.Price.GetValueOrFakeDefault());
+					AddSaleToSummary(paymentTypeStr, petrolAmountBySum, sale.Price.GetValueOrFakeDefault());
 					AddSaleToSummaryByPetrolType(summaryByPetrolTypeBySum, sale.Petrol.NameLocal, sale.Price.GetValueOrFakeDefault());
 					// Each fuel sale's money also goes into an all-fuel total, next to the
 					// per-fuel totals.
@@ -54,20 +52,20 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 				}
 				else
 				{
-					AddSaleToSummary(paymentTypeStr, allItemsSummarySales, sale.Price.GetValueOrFakeDefault());
+					AddSaleToSummary(paymentTypeStr, nonPetrolItemsSummarySales, sale.Price.GetValueOrFakeDefault());
 					AddSaleToSummaryByPetrolType(summaryByPetrolTypeBySum, Resources.PetroleumSessionReportGoods, sale.Price.GetValueOrFakeDefault());
 				}
 				// Every sale, fuel or goods, counts toward the payment method total.
-				AddSaleToSummary(paymentTypeStr, nonPetrolItemsSummarySales, sale.Price.GetValueOrFakeDefault());
+				AddSaleToSummary(paymentTypeStr, allItemsSummarySales, sale.Price.GetValueOrFakeDefault());
 				AddSaleToSummaryByPetrolType(summaryByPetrolTypeBySum, Resources.PetroleumSessionReportPaymentSummary, sale.Price.GetValueOrFakeDefault());
 			}
 			// This must run before any summary row is added; otherwise summary products and the
 			// summary payment method would join the grid and get zero rows of their own.
 			FillEmptyPositions(petroleumSessionReportSalesItems);
-			petroleumSessionReportSalesItems.AddRange(PopulateSummary(nonPetrolItemsLitersSales, Resources.PetroleumSessionReportSumm, Resources.PetroleumSessionReportPetrolSummary));
+			petroleumSessionReportSalesItems.AddRange(PopulateSummary(petrolAmountBySum, Resources.PetroleumSessionReportSumm, Resources.PetroleumSessionReportPetrolSummary));
 			petroleumSessionReportSalesItems.AddRange(PopulateSummary(petrolAmountByLiters, Resources.PetroleumSessionReportLiters, Resources.PetroleumSessionReportPetrolSummary));
-			petroleumSessionReportSalesItems.AddRange(PopulateSummary(allItemsSummarySales, Resources.PetroleumSessionReportSumm, Resources.PetroleumSessionReportGoods));
-			petroleumSessionReportSalesItems.AddRange(PopulateSummary(nonPetrolItemsSummarySales, Resources.PetroleumSessionReportSumm, Resources.PetroleumSessionReportPaymentSummary));
+			petroleumSessionReportSalesItems.AddRange(PopulateSummary(nonPetrolItemsSummarySales, Resources.PetroleumSessionReportSumm, Resources.PetroleumSessionReportGoods));
+			petroleumSessionReportSalesItems.AddRange(PopulateSummary(allItemsSummarySales, Resources.PetroleumSessionReportSumm, Resources.PetroleumSessionReportPaymentSummary));
 			petroleumSessionReportSalesItems.AddRange(PopulateSummaryByPetrolType(summaryByPetrolTypeByLiters, Resources.PetroleumSessionReportLiters));
 			petroleumSessionReportSalesItems.AddRange(PopulateSummaryByPetrolType(summaryByPetrolTypeBySum, Resources.PetroleumSessionReportSumm));
 			return petroleumSessionReportSalesItems;
@@ -105,22 +103,22 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 			}
 		}
 
-		private static IEnumerable<PetroleumSessionReportSalesItem> PopulateSummary(Dictionary<string, decimal> allItemsSummarySales, string measureUnit, string product)
+		private static IEnumerable<PetroleumSessionReportSalesItem> PopulateSummary(Dictionary<string, decimal> sales, string measureUnit, string product)
 		{
-			return allItemsSummarySales.Select(sale => new PetroleumSessionReportSalesItem(sale.Key, measureUnit, product, sale.Value));
+			return sales.Select(sale => new PetroleumSessionReportSalesItem(sale.Key, measureUnit, product, sale.Value));
 		}
 
 		/// <summary>
 		/// Adds the amount to the total for a payment method, starting at zero the first time it is
 		/// seen.
 		/// </summary>
-		private static void AddSaleToSummary(string paymentType, Dictionary<string, decimal> nonPetrolItemsSales, decimal amount)
+		private static void AddSaleToSummary(string paymentType, Dictionary<string, decimal> sales, decimal amount)
 		{
-			if (!nonPetrolItemsSales.ContainsKey(paymentType))
+			if (!sales.ContainsKey(paymentType))
 			{
-				nonPetrolItemsSales[paymentType] = 0;
+				sales[paymentType] = 0;
 			}
-			nonPetrolItemsSales[paymentType] += amount;
+			sales[paymentType] += amount;
 		}
 
 		private static IEnumerable<PetroleumSessionReportSalesItem> PopulateSummaryByPetrolType(Dictionary<string, decimal> sales, string measureUnit)
@@ -129,13 +127,13 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 			return sales.Select(sale => new PetroleumSessionReportSalesItem(Resources.PetroleumSessionReportSummary, measureUnit, sale.Key, sale.Value));
 		}
 
-		private static void AddSaleToSummaryByPetrolType(Dictionary<string, decimal> summaryByPetrolTypeByLiters, string petrolType, decimal amount)
+		private static void AddSaleToSummaryByPetrolType(Dictionary<string, decimal> sales, string petrolType, decimal amount)
 		{
-			if (!summaryByPetrolTypeByLiters.ContainsKey(petrolType))
+			if (!sales.ContainsKey(petrolType))
 			{
-				summaryByPetrolTypeByLiters[petrolType] = 0;
+				sales[petrolType] = 0;
 			}
-			summaryByPetrolTypeByLiters[petrolType] += amount;
+			sales[petrolType] += amount;
 		}
 	}
 }
