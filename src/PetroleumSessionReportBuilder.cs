@@ -19,7 +19,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 		{
 			// Manager names of the included sessions, deduplicated and sorted alphabetically,
 			// joined with ", ".
-			var sessionsNames = reportFull.Sessions.Select(s => s.Manager.NameLocal)
+			var managersNames = reportFull.Sessions.Select(s => s.Manager.NameLocal)
 										 .Distinct()
 										 .OrderBy(s => s)
 										 .Join(", ");
@@ -55,7 +55,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 										 .Distinct()
 										 .Join(", ");
 
-			var cashiers = reportFull.Sessions.Select(s => s.CashNumber.ToString())
+			var cashNumbers = reportFull.Sessions.Select(s => s.CashNumber.ToString())
 										 .Distinct()
 										 .Join(", ");
 
@@ -67,7 +67,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 			var reportDate = reportFull.CurrentReport.Date;
 
             return new PetroleumSessionReportProperties(
-				cashiers,
+				cashNumbers,
 				jurPersonName,
                 departmentName,
 				reportDate,
@@ -76,7 +76,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport
 				sessions,
                 GetSessionStart(reportFull),
 				usersNames,
-				sessionsNames,
+				managersNames,
 				department.Address,
 				chiefCashiersNames,
 				previousChiefCashiersNames);

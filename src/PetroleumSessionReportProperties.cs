@@ -6,7 +6,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport {
     /// getters, so values never change after construction.
     /// </summary>
     public class PetroleumSessionReportProperties {
-        private readonly string cashResistersNubmers;
+        private readonly string cashRegistersNumbers;
         private readonly string jurPersonName;
         private readonly string organizationName;
         private readonly DateTime reportDate;
@@ -25,7 +25,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport {
         /// still compiles and prints in the wrong place, so callers must keep this order.
         /// </summary>
         public PetroleumSessionReportProperties(
-            string cashResistersNubmers,
+            string cashRegistersNumbers,
             string jurPersonName,
             string organizationName,
             DateTime reportDate,
@@ -40,7 +40,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport {
             string sessionOpenUsers) {
             // Values are stored as given, without checks. Nulls, and an end before the start, are
             // kept as passed.
-            this.cashResistersNubmers = cashResistersNubmers;
+            this.cashRegistersNumbers = cashRegistersNumbers;
             this.jurPersonName = jurPersonName;
             this.organizationName = organizationName;
             this.reportDate = reportDate;
@@ -58,7 +58,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport {
         /// <summary>
         /// Кассовые аппараты
         /// </summary>
-        public string CashResistersNubmers => cashResistersNubmers;
+        public string CashResistersNubmers => cashRegistersNumbers;
 
         /// <summary>
         /// Название юридического лица

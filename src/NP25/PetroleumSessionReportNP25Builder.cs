@@ -40,11 +40,11 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.NP25
 			var previousReport = report.PreviousReport;
 
 			var stat = new List<PetroleumSessionReportPetrolRemainsItem>();
-			var levelCounterTypesInZSession = currentReport.TanksFindings.OrderBy(t => t.Vessel.Number);
+			var currentReportVesselsStats = currentReport.TanksFindings.OrderBy(t => t.Vessel.Number);
 			
 			var petrols = new HashSet<Product>();
 
-			foreach (var currentReportVesselStats in levelCounterTypesInZSession)
+			foreach (var currentReportVesselStats in currentReportVesselsStats)
 			{
 				petrols.Add(currentReportVesselStats.Vessel.PetrolType);
 
@@ -56,15 +56,13 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.NP25
 															.OrderBy(c => c.FuellingPointNumber);
 				foreach (var currentReportChannelStats in channels)
 				{
-					var stats = currentReportVesselStats;
-
 					var previousReportChannelStats = GetPreviousReportChannelStats(previousReport, currentReportVesselStats, currentReportChannelStats);
 
 					var initialRemains = GetPetrolInitialRemains(previousReportVesselStats);
 					var expence = GetPetrolExpence(currentReportVesselStats, previousReportVesselStats);
                     // Documents are filtered by petrol, not tank, so two tanks with the same
                     // petrol both show the full document totals.
-                    var incomesExpences = report.IncomesAndExpences.Where(i => i.Petrol == stats.Vessel.PetrolType);
+                    var incomesExpences = report.IncomesAndExpences.Where(i => i.Petrol == currentReportVesselStats.Vessel.PetrolType);
 				
 					// Incoming volume counts positive, outgoing negative: 500 in and 120 out give
 					// 380.
@@ -83,9 +81,9 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.NP25
 						FuellingPointNumber = currentReportChannelStats.FuellingPointNumber,
 						Level = ConvertToMm(currentReportVesselStats.Level),
 						PetrolDensity = currentReportVesselStats.Density,
-						PetrolDocIncome = HideZerroValue(income),
+						PetrolDocIncome = HideZeroValue(income),
 						PetrolExpence = expence,
-						PetrolFactIncome = HideZerroValue(fact),
+						PetrolFactIncome = HideZeroValue(fact),
 						PetrolFactRemains = currentReportVesselStats.Volume,
 						PetrolInitialRemains = initialRemains,
 						PetrolLevel = currentReportVesselStats.Level == null
@@ -122,8 +120,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.NP25
 			//для сохранения старой семантики конечного остатка и нарушения на уровне отчета
 			foreach (var petrol in petrols)
 			{
-				var currentPetrol = petrol;
-				var channels = stat.Where(i => i.PetrolGuid == currentPetrol.Id);
+				var channels = stat.Where(i => i.PetrolGuid == petrol.Id);
 				// Pumps with no previous reading add nothing to the sum.
 				var fpExpence = channels.Sum(i => i.FuellingPointExpence);
 				foreach (var channel in channels)
@@ -162,7 +159,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.NP25
 		}
 
 		/// <summary>
-		/// Multiplies by 1000, for readings stored at a thousand times the printed scale.
+		/// Converts a level in metres to millimetres.
 		/// </summary>
 		private static decimal? ConvertToMm(decimal? value)
 		{
@@ -172,7 +169,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.NP25
 		/// <summary>
 		/// Zero totals print blank rather than 0.
 		/// </summary>
-		private static decimal? HideZerroValue(decimal value)
+		private static decimal? HideZeroValue(decimal value)
 		{
 			return value == 0 ? null : (decimal?)value;
 		}
