@@ -26,7 +26,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
             var productDiscountInfo = report.DiscountInfo.Where(i => i.Petrol == null).ToList();
             // Only named discounts count toward the discount subtotal. Rows without a discount
             // appear in the grand total but not here.
-            var disoutInfoWithDiscount = productDiscountInfo.Where(i => !string.IsNullOrEmpty(i.DiscountName));
+            var productDiscountInfoWithDiscount = productDiscountInfo.Where(i => !string.IsNullOrEmpty(i.DiscountName));
 
             foreach (var discountInfo in productDiscountInfo)
             {
@@ -34,17 +34,16 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
             }
 
             AddGoodsDiscount(Resources.PetroleumSessionReportDiscountInfoDiscountTotal,
-                disoutInfoWithDiscount.Sum(i => i.SumAfterDiscount),
-                disoutInfoWithDiscount.Sum(i => i.DiscountSum.GetValueOrFakeDefault()),
-                DiscountOrderDiscountTotat
+                productDiscountInfoWithDiscount.Sum(i => i.SumAfterDiscount),
+                productDiscountInfoWithDiscount.Sum(i => i.DiscountSum.GetValueOrFakeDefault()),
+                DiscountOrderDiscountTotal
                 );
 
             // The goods grand total sums every goods row after discount. It adds no discount-sum
             // row.
             result.Add(new SessionReportDiscountInfo
             {
-                ColumnName = Resources.
-                PetroleumSessionReportDiscountInfoGoods,
+                ColumnName = Resources.PetroleumSessionReportDiscountInfoGoods,
                 ColumnDiscriprion = Resources.PetroleumSessionReportDiscountInfoSum,
                 Discount = Resources.PetroleumSessionReportDiscountInfoTotal,
                 Amount = productDiscountInfo.Sum(i => i.SumAfterDiscount),
@@ -54,7 +53,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
             // This query is lazy and is enumerated again for each grouping below. The Petrol !=
             // null test on the next line repeats this filter.
             var petrolDiscountInfo = report.DiscountInfo.Where(i => i.Petrol != null);
-            var petrolDiscountInfoWithdiscount = petrolDiscountInfo.Where(i => i.Petrol != null && !string.IsNullOrEmpty(i.DiscountName));
+            var petrolDiscountInfoWithDiscount = petrolDiscountInfo.Where(i => i.Petrol != null && !string.IsNullOrEmpty(i.DiscountName));
 
             foreach (var discountInfo in petrolDiscountInfo)
             {
@@ -62,7 +61,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
             }
 
             // Grouping is by grade and price, so each grade-and-price column gets its own totals.
-            var petrolDiscountInfoGroups = petrolDiscountInfoWithdiscount.GroupBy(i => new { i.Petrol, i.PetrolPrice });
+            var petrolDiscountInfoGroups = petrolDiscountInfoWithDiscount.GroupBy(i => new { i.Petrol, i.PetrolPrice });
             foreach (var petrolDiscountInfoGroup in petrolDiscountInfoGroups)
             {
                 // Every row of the group has the same grade and price, so the first gives the
@@ -75,11 +74,11 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
                                 petrolDiscountInfoGroup.Sum(i => i.Amount.GetValueOrFakeDefault()),
                                 petrolDiscountInfoGroup.Sum(i => i.SumAfterDiscount),
                                 petrolDiscountInfoGroup.Sum(i => i.DiscountSum.GetValueOrFakeDefault()),
-                                DiscountOrderDiscountTotat);
+                                DiscountOrderDiscountTotal);
             }
 
-            var petrolSInfoGroups = petrolDiscountInfo.GroupBy(i => new { i.Petrol, i.PetrolPrice });
-            foreach (var petrolDiscountInfoGroup in petrolSInfoGroups)
+            var petrolDiscountInfoTotalGroups = petrolDiscountInfo.GroupBy(i => new { i.Petrol, i.PetrolPrice });
+            foreach (var petrolDiscountInfoGroup in petrolDiscountInfoTotalGroups)
             {
                 var columnName = GetColumnDiscountName(petrolDiscountInfoGroup.First());
 
@@ -96,8 +95,8 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
 
             // Rows without a discount form their own group here, with a null or empty key.
             // AddPetrolDiscount turns that group into "without discount" rows keyed "1", not "2".
-            var petrotDiscountInfoNameGroups = petrolDiscountInfo.GroupBy(i => i.DiscountName);
-            foreach (var discountInfoGroup in petrotDiscountInfoNameGroups)
+            var petrolDiscountInfoNameGroups = petrolDiscountInfo.GroupBy(i => i.DiscountName);
+            foreach (var discountInfoGroup in petrolDiscountInfoNameGroups)
             {
                 // These rows go into the all-fuel column, one set per discount name across all
                 // grades.
@@ -113,10 +112,10 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
             AddPetrolDiscount(DiscountItemType.DiscountTotal,
                 Resources.PetroleumSessionReportDiscountInfoTotalPetrol,
                 Resources.PetroleumSessionReportDiscountInfoDiscountTotal,
-                petrolDiscountInfoWithdiscount.Sum(i => i.Amount.GetValueOrFakeDefault()),
-                petrolDiscountInfoWithdiscount.Sum(i => i.SumAfterDiscount),
-                petrolDiscountInfoWithdiscount.Sum(i => i.DiscountSum.GetValueOrFakeDefault()),
-                DiscountOrderDiscountTotat
+                petrolDiscountInfoWithDiscount.Sum(i => i.Amount.GetValueOrFakeDefault()),
+                petrolDiscountInfoWithDiscount.Sum(i => i.SumAfterDiscount),
+                petrolDiscountInfoWithDiscount.Sum(i => i.DiscountSum.GetValueOrFakeDefault()),
+                DiscountOrderDiscountTotal
                 );
 
             AddPetrolDiscount(DiscountItemType.Total,
@@ -143,7 +142,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
             AddColumnTotal(Resources.PetroleumSessionReportDiscountInfoDiscountTotal,
                 allDiscountInfoWithDiscount.Sum(i => i.SumAfterDiscount),
                 allDiscountInfoWithDiscount.Sum(i => i.DiscountSum.GetValueOrFakeDefault()),
-                DiscountOrderDiscountTotat
+                DiscountOrderDiscountTotal
                 );
 
             // The grand total carries only the amount after discount, with no discount-sum row.
@@ -360,7 +359,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
         /// </summary>
         private const string DiscountOrderWithoutDiscount = "1";
         private const string DiscountOrderDiscount = "2";
-        private const string DiscountOrderDiscountTotat = "3";
+        private const string DiscountOrderDiscountTotal = "3";
         private const string DiscountOrderTotal = "4";
     }
 }

@@ -53,9 +53,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
         vesselItem.PetrolVolumeEnd = weightInfo.TankValuesEnd.Volume;
         vesselItem.PetrolWeightEnd = weightInfo.TankValuesEnd.Weight;
         vesselItem.SoldByTerminalsDetail = string.Join(" ", weightInfo.SoldByTerminal.Select(i => string.Format(Resources.PetroleumSessionReportWeightBuilder_CalculateVesselWeightResult, i.Key.CashRegister.Number, i.Value)).ToArray());
-        // The nullable cast makes Sum return null on an empty set, which the coalesce turns into
-        // 0.
-        vesselItem.SoldByTerminalsTotal = weightInfo.SoldByTerminal.Sum(i => (decimal?)i.Value) ?? 0;
+        vesselItem.SoldByTerminalsTotal = weightInfo.SoldByTerminal.Sum(i => i.Value);
 
         result.Add(vesselItem);
       }
@@ -129,27 +127,27 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
     private static decimal? GetWeightIncome([NotNull] PetroleumSessionReportFull report, [NotNull] PetrolVessel vessel) {
       var incomesAndExpences = report.IncomesAndExpences.Where(i => i.Petrol == vessel.PetrolType);
 
-      var result = (decimal)0;
+      var result = 0M;
       foreach (var incomesAndExpenceItem in incomesAndExpences) {
-        decimal? wigtOrVolumeFact;
+        decimal? weightOrVolumeFact;
         // Incoming invoices use their weight directly, the actual weight winning over the document
         // weight; without either they fall through to volume times density.
         if (incomesAndExpenceItem.Type == DocumentType.INCOMING_INVOICE) {
           // Для входящих накладных у нас информация о весе по факту и по документу может отличаться
-          wigtOrVolumeFact = incomesAndExpenceItem.WeightFact.HasValue ? incomesAndExpenceItem.WeightFact : incomesAndExpenceItem.Weight;
-          if (wigtOrVolumeFact != null) {
-            result += wigtOrVolumeFact.Value;
+          weightOrVolumeFact = incomesAndExpenceItem.WeightFact.HasValue ? incomesAndExpenceItem.WeightFact : incomesAndExpenceItem.Weight;
+          if (weightOrVolumeFact != null) {
+            result += weightOrVolumeFact.Value;
             continue;
           }
         }
 
-        wigtOrVolumeFact = incomesAndExpenceItem.VolumeFact.HasValue ? incomesAndExpenceItem.VolumeFact : incomesAndExpenceItem.Volume;
+        weightOrVolumeFact = incomesAndExpenceItem.VolumeFact.HasValue ? incomesAndExpenceItem.VolumeFact : incomesAndExpenceItem.Volume;
         // Falls back to the tank's average session density when the document has none; with no
         // density either, the item adds nothing.
         var density = incomesAndExpenceItem.Density ?? (report.ReportWeightInfo.ContainsKey(vessel) ? report.ReportWeightInfo[vessel].AverageSessionDensity : default(decimal?));
-        if (wigtOrVolumeFact != null && density != null) {
+        if (weightOrVolumeFact != null && density != null) {
           // Example: 1000 litres at density 0.75 add 750.
-          result += wigtOrVolumeFact.Value * density.Value;
+          result += weightOrVolumeFact.Value * density.Value;
         }
       }
       return result;
@@ -171,7 +169,7 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
         }
         // The first half of a tank's rows shows the by-session figures and the rest the by-period
         // ones; with 5 rows, rows 0–1 are by session and 2–4 by period.
-        var listCount = list.Count / 2;
+        var bySessionRowCount = list.Count / 2;
         var pointItems = new List<SessionReportWeightVesselPointItem>();
         foreach (var point in list) {
           // Each row combines the tank totals with one fuelling point, so the tank totals repeat
@@ -183,10 +181,10 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
 
         for (var i = 0; i < pointItems.Count; i++) {
           var item = pointItems[i];
-          item.WeightInitialActualOrCalculated = (i < listCount ? item.WeightInitialActual : item.WeightInitialCalculated);
-          item.PetrolExpenceWeightOrDensityString = (i < listCount ? item.PetrolExpenceWeightString : item.PetrolExpenceDensityString);
-          item.WeightEndCalculatedBySessionOrByPeriod = (i < listCount ? item.WeightEndCalculatedBySession : item.WeightEndCalculatedByPeriod);
-          item.PetrolSurplusBySessionOrByPeriod = (i < listCount ? item.PetrolSurplusBySession : item.PetrolSurplusByPeriod);
+          item.WeightInitialActualOrCalculated = (i < bySessionRowCount ? item.WeightInitialActual : item.WeightInitialCalculated);
+          item.PetrolExpenceWeightOrDensityString = (i < bySessionRowCount ? item.PetrolExpenceWeightString : item.PetrolExpenceDensityString);
+          item.WeightEndCalculatedBySessionOrByPeriod = (i < bySessionRowCount ? item.WeightEndCalculatedBySession : item.WeightEndCalculatedByPeriod);
+          item.PetrolSurplusBySessionOrByPeriod = (i < bySessionRowCount ? item.PetrolSurplusBySession : item.PetrolSurplusByPeriod);
         }
       }
 

@@ -27,19 +27,19 @@ namespace Brarovo.UI.PrintTemplates.Reports.PetroleumSessionReport.ReportByWeigh
         public decimal? PetrolSurplusBySessionOrByPeriod { get; set; }
 
         [NotNull]
-        public SessionReportWeightVesselPointItem Copy([NotNull] SessionReportWeightFuelingPointlInfo pointlInfo)
+        public SessionReportWeightVesselPointItem Copy([NotNull] SessionReportWeightFuelingPointlInfo pointInfo)
         {
             // MemberwiseClone is shallow: vessel-level values from the base class and the weight
             // fields stay shared as they are, and only the point-specific readings below are
-            // replaced from pointlInfo.
+            // replaced from pointInfo.
             SessionReportWeightVesselPointItem c = (SessionReportWeightVesselPointItem)MemberwiseClone();
-            c.FuellingPointNumber = pointlInfo.FuellingPointNumber;
-            c.FuellingPointInitialCounter = pointlInfo.FuellingPointInitialCounter;
-            c.FuellingPointFinalCounter = pointlInfo.FuellingPointFinalCounter;
-            c.TechnicalFuelStrait = pointlInfo.TechnicalFuelStrait;
-            c.PetrolExpenceVolume = pointlInfo.PetrolExpenceVolume;
-            c.MagnitudeOfErrorPercent = pointlInfo.MagnitudeOfErrorPercent;
-            c.MagnitudeOfErrorVolume = pointlInfo.MagnitudeOfErrorVolume;
+            c.FuellingPointNumber = pointInfo.FuellingPointNumber;
+            c.FuellingPointInitialCounter = pointInfo.FuellingPointInitialCounter;
+            c.FuellingPointFinalCounter = pointInfo.FuellingPointFinalCounter;
+            c.TechnicalFuelStrait = pointInfo.TechnicalFuelStrait;
+            c.PetrolExpenceVolume = pointInfo.PetrolExpenceVolume;
+            c.MagnitudeOfErrorPercent = pointInfo.MagnitudeOfErrorPercent;
+            c.MagnitudeOfErrorVolume = pointInfo.MagnitudeOfErrorVolume;
             return c;
         }
         public string FuellingPointInitialCounterString
